@@ -400,7 +400,7 @@ public class AdsManager : ReadXML
         // reports that it could not show.
         if (isUnityVideoOnTop)
         {
-            if ((type != RewardType.None && !UnityVideoHandler.Instance.ShowRewardedAd()) || !UnityVideoHandler.Instance.ShowSkippableAd())
+            if ((type != RewardType.None && !UnityVideoHandler.Instance.ShowRewardedAd()) || (type == RewardType.None && !UnityVideoHandler.Instance.ShowSkippableAd()))
             {
                 if (!VungleAdsHandler.Instance.ShowRewardAd())
                 {
@@ -533,6 +533,7 @@ public class AdsManager : ReadXML
         {
             if (alternativeAdsString == string.Empty || alternativeAdsString == "admob")
             {
+                alternativeAdsString = "other";
                 IronSourceHandler.Instance.ShowIntersitial();
             }
             else
