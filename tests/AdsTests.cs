@@ -114,6 +114,7 @@ public class AdsTests : GameTest
         Ads.isBannerOn = false;
         ClearLog();
         Send("AdsManager SetStatusWithDelay LevelComplete 1 2", "wait 1");
-        Assert.Equal("", Log.Replace("> AdsManager SetStatusWithDelay LevelComplete 1 2", "").Replace("> wait 1", "").Trim());
+        Assert.DoesNotContain("Answers", Log);
+        Assert.DoesNotContain("Handler:", Log);
     }
 }

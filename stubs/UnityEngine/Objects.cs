@@ -100,7 +100,6 @@ namespace UnityEngine
         {
             T component = new T();
             component.gameObject = this;
-            component.name = name;
             components.Add(component);
             Engine.Call(component, "Awake");
             return component;
