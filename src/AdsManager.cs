@@ -154,8 +154,8 @@ public class AdsManager : ReadXML
     /// </summary>
     public void AddCoins(int addCoins, bool showToast = false)
     {
-        int totalcoins = PlayerPrefs.GetInt("CoinsEarned", 0) + addCoins;
-        PlayerPrefs.SetInt("CoinsEarned", totalcoins);
+        int totalcoins = PlayerPrefs.GetInt(GameEnums.Coins, 0) + addCoins;
+        PlayerPrefs.SetInt(GameEnums.Coins, totalcoins);
 
         if (showToast && addCoins > 0)
         {
