@@ -523,13 +523,13 @@ public class AdsManager : ReadXML
 
     }
 
-    void ShowAds(int num)
+    void ShowAds(int pageNumber)
     {
         if (isPurchasedNoads())
         {
             return;
         }
-        if (admobPlacementsInfo.Contains(num.ToString()) && otherAdsPlacementsInfo.Contains(num.ToString()))
+        if (admobPlacementsInfo.Contains(pageNumber.ToString()) && otherAdsPlacementsInfo.Contains(pageNumber.ToString()))
         {
             if (alternativeAdsString == string.Empty || alternativeAdsString == "admob")
             {
@@ -549,11 +549,11 @@ public class AdsManager : ReadXML
                 }
             }
         }
-        else if (admobPlacementsInfo.Contains(num.ToString()))
+        else if (admobPlacementsInfo.Contains(pageNumber.ToString()))
         {
             IronSourceHandler.Instance.ShowIntersitial();
         }
-        else if (otherAdsPlacementsInfo.Contains(num.ToString()))
+        else if (otherAdsPlacementsInfo.Contains(pageNumber.ToString()))
         {
             if (canRequestAd)
             {

@@ -21,8 +21,8 @@ public class WaterHoseParticles : MonoBehaviour
         {
             collisionEvents = new ParticleCollisionEvent[safeCollisionEventSize];
         }
-        int num = GetComponent<ParticleSystem>().GetCollisionEvents(other, collisionEvents);
-        for (int i = 0; i < num; i++)
+        int collisionCount = GetComponent<ParticleSystem>().GetCollisionEvents(other, collisionEvents);
+        for (int i = 0; i < collisionCount; i++)
         {
             if (Time.time > (lastSoundTime + 0.2f))
             {
